@@ -64,7 +64,7 @@ internal static unsafe class Module
     public static int eq(CSCSkin3* p) => Keep(p, s => s.started = false, true);
     public static int er(CSCSkin3* p, int mode) => Keep(p, s => s.started = true, true);
 
-    public static int es(CSCSkin3* p, int hModule, int hrsrc) => Do(p, s => hrsrc != 0 && (s.loaded = (hModule, hrsrc)).res != 0);
+    public static int es(CSCSkin3* p, int hModule, int hrsrc) => hrsrc == 0 ? 0 : Keep(p, s => s.loaded = (hModule, hrsrc));
 
     public static int eu(CSCSkin3* p, short id) => Do(p, s => Drop(s, id));
     public static int ev(CSCSkin3* p, short id) => Do(p, s => Drop(s, id));
