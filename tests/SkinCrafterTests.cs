@@ -12,7 +12,7 @@ public class SkinCrafterTests
     {
         Assert.Equal(1, this.sc.InitDecoration(true));
         var field = typeof(SkinCrafter).GetField("scSkin", BindingFlags.NonPublic | BindingFlags.Instance)!;
-        return global::Module.skins[(nint)Pointer.Unbox(field.GetValue(this.sc)!)];
+        return Module.skins[(nint)Pointer.Unbox(field.GetValue(this.sc)!)];
     }
 
     [Fact]
@@ -23,9 +23,9 @@ public class SkinCrafterTests
     {
         this.Start();
         Assert.Equal(1, this.sc.DeInitDecoration());
-        Assert.Equal((1, 0), (global::Module.skinDisposed, this.sc.UpdateWindow(1)));
+        Assert.Equal((1, 0), (Module.skinDisposed, this.sc.UpdateWindow(1)));
         this.Start();
-        Assert.Equal((0, 1), (global::Module.skinDisposed, this.sc.UpdateWindow(1)));
+        Assert.Equal((0, 1), (Module.skinDisposed, this.sc.UpdateWindow(1)));
     }
 
     [Fact]
