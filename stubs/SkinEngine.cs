@@ -51,16 +51,16 @@ internal static unsafe class Module
     public static int ee(CSCSkin3* p, int id) => Keep(p, s => s.threads.Add(id));
     public static int ef(CSCSkin3* p) => Do(p, s => s.threads.Remove(Environment.CurrentManagedThreadId));
     public static int eg(CSCSkin3* p, int id) => Do(p, s => s.threads.Remove(id));
-    public static int eh(CSCSkin3* p, int hWnd, int type) => Keep(p, s => W(s, hWnd).type = type);
+    public static int eh(CSCSkin3* p, int hWnd, int type) => Keep(p, s => WndOf(s, hWnd).type = type);
     public static int ei(CSCSkin3* p, int hWnd, short type, short frames, short sleep) =>
-        Keep(p, s => W(s, hWnd).anim = (type, frames, sleep));
-    public static int ej(CSCSkin3* p, int hWnd, int c) => Keep(p, s => W(s, hWnd).decorated = (false, c));
+        Keep(p, s => WndOf(s, hWnd).anim = (type, frames, sleep));
+    public static int ej(CSCSkin3* p, int hWnd, int c) => Keep(p, s => WndOf(s, hWnd).decorated = (false, c));
     public static int ek(CSCSkin3* p, int id, int c) => Keep(p, s => s.threadWnds[id] = (false, c));
-    public static int el(CSCSkin3* p, int hWnd, int c) => Keep(p, s => W(s, hWnd).decorated = (true, c));
+    public static int el(CSCSkin3* p, int hWnd, int c) => Keep(p, s => WndOf(s, hWnd).decorated = (true, c));
     public static int em(CSCSkin3* p, int id, int c) => Keep(p, s => s.threadWnds[id] = (true, c));
-    public static int en(CSCSkin3* p, int hWnd) => Keep(p, s => W(s, hWnd).decorated = (true, 0));
-    public static int eo(CSCSkin3* p, int hWnd) => Keep(p, s => W(s, hWnd).decorated = (false, 0));
-    public static int ep(CSCSkin3* p, int hWnd, byte r, byte g, byte b) => Keep(p, s => W(s, hWnd).color = (r, g, b));
+    public static int en(CSCSkin3* p, int hWnd) => Keep(p, s => WndOf(s, hWnd).decorated = (true, 0));
+    public static int eo(CSCSkin3* p, int hWnd) => Keep(p, s => WndOf(s, hWnd).decorated = (false, 0));
+    public static int ep(CSCSkin3* p, int hWnd, byte r, byte g, byte b) => Keep(p, s => WndOf(s, hWnd).color = (r, g, b));
     public static int eq(CSCSkin3* p) => Keep(p, s => s.started = false, true);
     public static int er(CSCSkin3* p, int mode) => Keep(p, s => s.started = true, true);
 
@@ -68,7 +68,7 @@ internal static unsafe class Module
 
     public static int eu(CSCSkin3* p, short id) => Do(p, s => Drop(s, id));
     public static int ev(CSCSkin3* p, short id) => Do(p, s => Drop(s, id));
-    public static int ew(CSCSkin3* p, int hWnd, short id) => Keep(p, s => W(s, hWnd).addedSkin = id);
+    public static int ew(CSCSkin3* p, int hWnd, short id) => Keep(p, s => WndOf(s, hWnd).addedSkin = id);
     public static int ex(CSCSkin3* p) => Keep(p, s => s.loaded = default);
     public static int ey(CSCSkin3* p, int hWnd, int c) => Keep(p, s => s.wnds.Remove(hWnd));
     public static int ez(CSCSkin3* p, int type, int id) => Do(p, s => s.hsl.TryAdd(id, (type, 0, 0, 0, 0)));
@@ -97,7 +97,7 @@ internal static unsafe class Module
         return true;
     }, always);
 
-    private static Wnd W(Skin s, int hWnd) => s.wnds.TryGetValue(hWnd, out var w) ? w : s.wnds[hWnd] = new Wnd();
+    private static Wnd WndOf(Skin s, int hWnd) => s.wnds.TryGetValue(hWnd, out var w) ? w : s.wnds[hWnd] = new Wnd();
 
     private static bool Drop(Skin s, short id)
     {
